@@ -49,6 +49,13 @@ public class Config
 	private static extern bool GiveDirectoryFullAccess(string folder);
 
 	public static bool m_bFullscreen = true;
+
+	// Registration: the key entered (none unless something sets it), the install page shown on the
+	// first demo exit, and the A build's wait before the "Loading" level comes back
+	public static string keyValue = string.Empty;
+	public static bool launchInstallURL = true;
+	public static bool fadeToNextLevelDone = false;
+	public static float loadingTimerWait = 300.0f;
 	public static string m_sLastPlayed = string.Empty;
 	public static float m_fPhaseLastCompleted = 60.0f * 60.0f;
 
@@ -117,7 +124,7 @@ public class Config
 			return;
 			
 		if (Menus.m_Game != null)
-			m_fPhaseLastCompleted = Menus.m_Game.GetCurrentPhaseLength() - Menus.m_Game.m_fPhaseTime;
+			m_fPhaseLastCompleted = Menus.m_Game.GetCurrentPhaseLength() - Menus.m_Game.elapsed;
 		
 		sw.WriteLine(m_bFullscreen.ToString());
 		sw.WriteLine(m_sLastPlayed);
@@ -142,7 +149,7 @@ public class Config
 	{
 		if ((Application.platform == RuntimePlatform.OSXPlayer) || (Application.platform == RuntimePlatform.OSXEditor))
 		{
-			if (Globals.m_GameBuildType == Globals.GAME_BUILD_TYPE.Christmas)
+			if (Globals.CurrentBuild == Globals.GAME_BUILD_TYPE.Christmas)
 				return GetApplicationSupportFolder();
 			else
 				return GetSharedUserDataFolder();

@@ -31,7 +31,7 @@ public class Core : MonoBehaviour
             Globals.DrawTextWithShadow(new Rect(0, 0, 30, 20), m_iFps.ToString());
             
             if (Menus.m_Game != null)
-                Globals.DrawTextWithShadow(new Rect(0, 50, 30, 20), Menus.m_Game.m_fPhaseTime.ToString());
+                Globals.DrawTextWithShadow(new Rect(0, 50, 30, 20), Menus.m_Game.elapsed.ToString());
         }
 	}
 

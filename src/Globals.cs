@@ -20,6 +20,12 @@ public class Globals {
 
     public const float UiDepthRoot = 1.5f;
 
+    // PlayerPrefs keys and scene names
+    public const string NICKNAME_1 = "CurrentPlayer";
+    public static readonly string CURRENT_USER = Values.PlayerListKey() + 0;
+    public const string LEVEL = "CurrentLevel";
+    public const string MAIN_MENU = "MainMenu";
+
     /// <summary>
     /// Ratio of the current screen height to the 640-pixel design height. At 768 high this is 1.2;
     /// SCALE_UP is then about 0.833.
@@ -94,7 +100,10 @@ public class Globals {
         TRIAL,
         C3_DEMO,
         C3_BUY_NOW,
-        C3_TRIAL
+        C3_TRIAL,
+        A,
+        B,
+        Christmas
     }
     public static bool DEBUG_LOGS = (false);
     public static Globals.GAME_BUILD_TYPE CurrentBuild = GAME_BUILD_TYPE.BUY_NOW;
@@ -496,6 +505,21 @@ public class Globals {
         Resources.UnloadUnusedAssets();
     }
     
+    /// <summary>
+    /// Shows the named backdrop object behind a panel on the way in and hides it on the way out. The
+    /// sprite plug-in moves it at once, so the timing values only say when the panel itself moves.
+    /// </summary>
+    public static void StartBlackBehindFade(string objectName, bool fadeIn, bool immediate, float z, float fromAlpha, float toAlpha, int layer, float duration, float delay)
+    {
+        GameObject backdrop = GameObject.Find(objectName);
+        if (backdrop == null)
+        {
+            return;
+        }
+        backdrop.transform.position = new Vector3(backdrop.transform.position.x, backdrop.transform.position.y, z);
+        backdrop.GetComponent<PackedSprite>().Hide(!fadeIn);
+    }
+
     public static void SetUiManagerToTouchpad()
     {
     }

@@ -57,14 +57,14 @@ public class HelpUI : MonoBehaviour
 
             // Only the help content for the current game is switched on. The matching game's play
             // state is turned off while the overlay is open.
-            if (Menus.whichGame == SceneLoader.STINGRAYS)
+            if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
 			{
 				Menus.isGSPlaying = false;
                 bgame = (BuccaneerGame)FindObjectOfType(typeof(BuccaneerGame));
                 solitaireObjects.SetActiveRecursively(false);
                 stingraysObjects.SetActiveRecursively(true);
 			}
-			if (Menus.whichGame == SceneLoader.GAME_SOLITAIRE)
+			if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
 			{
 				Menus.isHTPlaying = false;
                 sgame = (SolitaireGame)FindObjectOfType(typeof(SolitaireGame));
@@ -98,14 +98,14 @@ public class HelpUI : MonoBehaviour
         // in help is recorded.
         if (showing == true)
         {
-            if (Menus.whichGame == SceneLoader.STINGRAYS)
+            if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
             {
                 if (bgame != null)
                 {
                     bgame.overlayTimer += Time.deltaTime;
                 }
             }
-            if (Menus.whichGame == SceneLoader.GAME_SOLITAIRE)
+            if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
             {
                 if (sgame != null)
                 {

@@ -120,11 +120,12 @@ public class Highscores : MonoBehaviour
         return string.Format(StaticStrings.NumberFormat2, t / 60) + StaticStrings.Colon + string.Format(StaticStrings.NumberFormat2, t % 60);
     }
 
-    public void Setup(Menus ms)
+    /// <summary>
+    /// Default tables are written only when no language has been saved yet, and the language is
+    /// saved with them. This overwrites both games' entries, so a game adding a row calls it first.
+    /// </summary>
+    public static void WriteDefaultTables(LocaleHandler locale)
     {
-        locale = ms.GetLocale();
-        // Default tables are written only when no language has been saved yet. This overwrites
-        // both games' entries.
         if (!PlayerPrefs.HasKey(StaticStrings.KEY_WHICH_LANG))
         {
             for (int x = 0; x < 10; x++)
@@ -138,7 +139,14 @@ public class Highscores : MonoBehaviour
                 PlayerPrefs.SetString(StaticStrings.KEY_STINGRAYS_PLAYER + x, n);
                 PlayerPrefs.SetInt(StaticStrings.KEY_STINGRAYS_TIME + x, t);
             }
+            PlayerPrefs.SetString(StaticStrings.KEY_WHICH_LANG, Globals.GameLanguage.ToString());
         }
+    }
+
+    public void Setup(Menus ms)
+    {
+        locale = ms.GetLocale();
+        WriteDefaultTables(locale);
         // Both tables are read back into the arrays, so the default tables and saved ones take the
         // same path.
         for (int x = 0; x < 10; x++)

@@ -3,10 +3,10 @@ using UnityEngine;
 
 public class LevelSelect : MonoBehaviour {
 	private const Single DoubleClickTime = 0.5f;
-	private const String LevelKeyInfix = "LEVEL_KEY_INFIX";
-	private const String BestTimeKeySuffix = "BEST_TIME_KEY_SUFFIX";
-	private const String CompletedKeySuffix = "COMPLETED_KEY_SUFFIX";
-	private const String TimeSeparator = "TIME_SEPARATOR";
+	internal const String LevelKeyInfix = "LEVEL_KEY_INFIX";
+	internal const String BestTimeKeySuffix = "BEST_TIME_KEY_SUFFIX";
+	internal const String CompletedKeySuffix = "COMPLETED_KEY_SUFFIX";
+	private const String TimeSeparator = ":";
 
 	public TextAsset[] ix;
 	public Texture2D[] iy;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class MainMenu : MonoBehaviour
 {
-	private const String PlayerLabelSuffix = "PLAYER_LABEL_SUFFIX";
+	private const String PlayerLabelSuffix = "";
 
 	public 	Rect A;
 	public 	Rect a;

@@ -11,6 +11,7 @@ public class MenuUI : MonoBehaviour
     public UIButton MutedMenuButton;
 
     public AudioSource audioMenuBegin;
+    public SpriteText clockLabel;
 
     private float volBeforeMute;
     private bool MusicOn = true;

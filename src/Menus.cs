@@ -15,6 +15,19 @@ public class Menus : MonoBehaviour
 	                  FADE_OUT = 2;
 
 	public const int LOADING = 100;
+
+	/// <summary>
+	/// Locale string ids of the in-game menu and message box buttons; the menus return the id of
+	/// the button clicked.
+	/// </summary>
+	public const int L_YES = 7,
+	                 L_NO = 8,
+	                 L_RESUME = 9,
+	                 L_GAME_NEW = 10,
+	                 L_GAME_EXIT = 11,
+	                 L_GAME_RESTART_LEVEL = 42,
+	                 L_GAME_RESTART = 43,
+	                 IM_RETURN_TO_GAME = 45;
 	
 	
 	// Inspector Fields
@@ -98,6 +111,22 @@ public class Menus : MonoBehaviour
     public static Backgrounds pBackground;
 
     /// <summary>
+    /// Shared state of the game screens: the backdrop object, the finished and message box flags,
+    /// the restart tip, the help overlay and its flags. Nothing assigns m_Game.
+    /// </summary>
+    public static GameObject mDecor;
+    public static bool mGUIComplete = false;
+    public static bool mGUIMessageBoxActive = false;
+    public static bool mGUIShowRestartBanner = true;
+    public static Timer m_Game;
+    public static GameObject LoadedMenus;
+    public static bool buttonDisabled = false;
+    public static bool endLevel = false;
+    public static bool overlayActive = false;
+    public static bool isGSPlaying = true;
+    public static bool isHTPlaying = true;
+
+    /// <summary>
     /// When set, Start skips all setup, because Awake has already asked for the "Loading" level.
     /// </summary>
     private bool loadingNextLevel = false;
@@ -149,7 +178,7 @@ public class Menus : MonoBehaviour
         // again later.
         if (!initialised)
         {
-            if (Globals.GameBuildType == Globals.GAME_BUILD_TYPE.B)
+            if (Globals.CurrentBuild == Globals.GAME_BUILD_TYPE.B)
             {
                 if (Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.OSXEditor)
                 {
@@ -161,7 +190,7 @@ public class Menus : MonoBehaviour
             {
                 Globals.WriteLogForce("************************************");
                 Globals.WriteLogForce("Start this log session");
-                Globals.WriteLogForce("Game version: " + Globals.GameBuildType.ToString() + " " + Globals.GameRegion.ToString());
+                Globals.WriteLogForce("Game version: " + Globals.CurrentBuild.ToString() + " " + Globals.GameLanguage.ToString());
                 Globals.WriteLogForce("Operating system: " + Environment.OSVersion.ToString());
                 Globals.WriteLogForce("************************************");
             }
@@ -201,7 +230,7 @@ public class Menus : MonoBehaviour
             // scene will not redo the setup.
             initialised = true;
 
-            switch (Globals.GameBuildType)
+            switch (Globals.CurrentBuild)
             {
                 case Globals.GAME_BUILD_TYPE.A:
                     // On the unlimited A build, the first run starts a timer and then moves
@@ -270,7 +299,7 @@ public class Menus : MonoBehaviour
 
 	private void ShowBuyButton()
 	{
-		switch (Globals.GameBuildType)
+		switch (Globals.CurrentBuild)
 		{
 			default:
 				// Every build other than A hides the buy button; A shows it only when
@@ -703,7 +732,7 @@ public class Menus : MonoBehaviour
         && Application.loadedLevelName != "Loading")
         {
             loadingTimer.Update();
-            if (loadingTimer.TimedOut)
+            if (loadingTimer.isFinished)
             {
                 loadingTimer = null;
                 

@@ -269,11 +269,11 @@ public partial class SolitaireGame : MonoBehaviour {
 		
 		for (Int32 p = 0; p < 28; p ++) {
 			GameObject tile2 = prefabTile;
-			switch (Config.globalTileSet) {
-				case (Config.TILE_SET.Default) : tile2 = prefabTile;break;
-				case (Config.TILE_SET.Classic) : tile2 = prefabTileClassic;break;
-				case (Config.TILE_SET.Classic2) : tile2 = prefabTileClassic2;break;
-				case (Config.TILE_SET.Classic3) : tile2 = prefabTileClassic3;break;
+			switch (Config.m_TileSet) {
+				case (Config.TILE_SET.ABYSS) : tile2 = prefabTile;break;
+				case (Config.TILE_SET.EXTINCTION) : tile2 = prefabTileClassic;break;
+				case (Config.TILE_SET.GRIM) : tile2 = prefabTileClassic2;break;
+				case (Config.TILE_SET.NINETIES) : tile2 = prefabTileClassic3;break;
 			}
 			GameObject tile = (GameObject)Instantiate(tile2);
 			// Even and odd pieces form two neighbouring columns; pieces 0 to 13 sit on one side of
@@ -630,7 +630,7 @@ public partial class SolitaireGame : MonoBehaviour {
 				}
 			}
 		}
-		if (Globals.DEBUG) {
+		if (Globals.DEBUG_LOGS) {
 			DebugMap();
 		}
 		return true;
@@ -639,11 +639,11 @@ public partial class SolitaireGame : MonoBehaviour {
 	void ConstructTiles() {
 		Boolean lDidSetup = false;
 		GameObject mTR;
-		switch (Config.globalTileSet) {
-			case (Config.TILE_SET.Default) : mTR = prefabBoardTile;break;
-			case (Config.TILE_SET.Classic) : mTR = prefabBoardTileClassic;break;
-			case (Config.TILE_SET.Classic2) : mTR = prefabBoardTileClassic2;break;
-			case (Config.TILE_SET.Classic3) : mTR = prefabBoardTileClassic3;break;
+		switch (Config.m_TileSet) {
+			case (Config.TILE_SET.ABYSS) : mTR = prefabBoardTile;break;
+			case (Config.TILE_SET.EXTINCTION) : mTR = prefabBoardTileClassic;break;
+			case (Config.TILE_SET.GRIM) : mTR = prefabBoardTileClassic2;break;
+			case (Config.TILE_SET.NINETIES) : mTR = prefabBoardTileClassic3;break;
 			default: mTR = prefabBoardTile;break;
 		}
 		for (Int32 y = 0; y < SLOTS_Y; y++) {
@@ -926,7 +926,7 @@ public partial class SolitaireGame : MonoBehaviour {
 					mIndexList.Clear();
 					mGameState = eST_NEW;
 					Menus.mGUIComplete = false;
-					Menus.m.ChangeBackground();
+					Menus.pBackground.ChangeBackground();
 				}
 				if (GUI.Button(rectButtonRestart, mLocale.getString(43)) && mDidCleanupStart) {
 					menus.PlayClick();
@@ -1048,7 +1048,7 @@ public partial class SolitaireGame : MonoBehaviour {
 	}
 	
 	void DoGameComplete() {
-		if(this.mMenuUI.mGUIShowMenu){
+		if(this.mMenuUI.MenuUp){
 			this.mMenuUI.ButtonMenu();
 		}
 		this.menus.PlayApplause();
@@ -1120,7 +1120,7 @@ public partial class SolitaireGame : MonoBehaviour {
 	}
 	
 	void UpdateNormal() {
-		if (mHelps.IsThisActive) {
+		if (mHelps.showing) {
 			return;
 		}
 		
@@ -1375,18 +1375,18 @@ public partial class SolitaireGame : MonoBehaviour {
 	}
 
 	public void ButtonTileset() {
-		switch (Config.globalTileSet) {
-			case (Config.TILE_SET.Default) : 
-				Config.globalTileSet = Config.TILE_SET.Classic;
+		switch (Config.m_TileSet) {
+			case (Config.TILE_SET.ABYSS) : 
+				Config.m_TileSet = Config.TILE_SET.EXTINCTION;
 				break;
-			case (Config.TILE_SET.Classic) : 
-				Config.globalTileSet = Config.TILE_SET.Classic2;
+			case (Config.TILE_SET.EXTINCTION) : 
+				Config.m_TileSet = Config.TILE_SET.GRIM;
 				break;
-			case (Config.TILE_SET.Classic2) :
-				Config.globalTileSet = Config.TILE_SET.Classic3;
+			case (Config.TILE_SET.GRIM) :
+				Config.m_TileSet = Config.TILE_SET.NINETIES;
 				break;
-			case (Config.TILE_SET.Classic3) :
-				Config.globalTileSet = Config.TILE_SET.Default;
+			case (Config.TILE_SET.NINETIES) :
+				Config.m_TileSet = Config.TILE_SET.ABYSS;
 				break;
 		}
 		SwitchTileSet();
