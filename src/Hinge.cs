@@ -18,19 +18,18 @@ public class Hinge : MonoBehaviour {
 	private GameObject domino2;
 
 	/// <summary>
-	/// Emits a fragment of key/value pairs with no enclosing braces and a trailing comma before the
-	/// newline, so the caller must wrap and join it. The from/to X and Y values are written under
-	/// the keys upfrom, downfrom, upto and downto.
+	/// Emits one JSON object with the keys SolitaireGame.LoadState reads; the caller joins the
+	/// objects into the hinges array.
 	/// </summary>
 	public string ToJson()
 	{
-		return   "\"upfrom\":" + fromX + ","
-			+ "\"downfrom\":" + fromY + ","
-			+ "\"upto\":" + toX + ","
-			+ "\"downto\":" + toY + ","
-			+ "\"type\":" + hingeType + ","
+		return   "{\"fromX\":" + fromX + ","
+			+ "\"fromY\":" + fromY + ","
+			+ "\"toX\":" + toX + ","
+			+ "\"toY\":" + toY + ","
+			+ "\"hType\":" + hingeType + ","
 			+ "\"dot1\":" + firstDot + ","
-			+ "\"dot2\":" + secondDot + "," + "\n";
+			+ "\"dot2\":" + secondDot + "}";
 	}
 
 	// Use this for initialization

@@ -454,9 +454,9 @@ public partial class SolitaireGame : MonoBehaviour {
 		// Elapsed seconds are stored rather than the start time, because Time.time restarts with
 		// each run. LoadState turns the value back into a start time with now minus elapsed.
 		String lJsonState = "{" 
-			+ "'tm':" + (Time.time - mPlayerStartTime) + "," 
-			+ "'lvl':" + mPlayerLevel + "," 
-			+ "'seed':" + mRandSeed + ",";
+			+ "\"tm\":" + (Time.time - mPlayerStartTime) + "," 
+			+ "\"lvl\":" + mPlayerLevel + "," 
+			+ "\"seed\":" + mRandSeed + ",";
 		
 		lJsonState = lJsonState + "\"hinges\": [";
 		Boolean lIsFirst = true;
