@@ -277,7 +277,17 @@ public class Menus : MonoBehaviour
     
             locale.loadStrings("1");
     
-            doMainMenu();
+            // The studio logos open the first start of the process; a start after the "Loading"
+            // level goes straight to the main menu.
+            if (firstStart)
+            {
+                firstStart = false;
+                doNorvitiaIntro();
+            }
+            else
+            {
+                doMainMenu();
+            }
             
 			ShowBuyButton();
         }
