@@ -190,9 +190,9 @@ public static partial class GameScene
     static GameObject HighscoresPrefab()
     {
         Highscores h = Prefab<Highscores>("Highscores");
-        h.screenTexture = Tex("ScoresFrame", 800, 600);
+        h.screenTexture = Tex("ScoresTitle", 600, 150);
         h.backgroundTexture = Tex("ScoresBackground", 1024, 768);
-        h.texturePos = new Rect(0.5f, 0.5f, 0f, 0f);
+        h.texturePos = new Rect(0.5f, 0.93f, 0f, 0f);
         h.backgroundTexturePos = new Rect(0.5f, 0.5f, 1f, 1f);
         h.label1 = new Rect(0.2f, 0.25f, 0.35f, 0.55f);
         h.label2 = new Rect(0.55f, 0.25f, 0.25f, 0.55f);
