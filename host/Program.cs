@@ -67,7 +67,7 @@ public static class Program
         Input.SetMouse(x, y, true);
         Run(1);
         Input.SetMouse(x, y, false);
-        Run(1);
+        Run(2);
     }
 
     static void Drag(float x1, float y1, float x2, float y2)
