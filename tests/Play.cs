@@ -22,7 +22,15 @@ public static class Play
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            t.TypeInitializer?.Invoke(null, null);
+            if (t.TypeInitializer != null)
+            {
+                // A static constructor runs once per process; calling it from a dynamic method runs it again.
+                var rerun = new System.Reflection.Emit.DynamicMethod("rerun", null, Type.EmptyTypes, t.Module, true);
+                var il = rerun.GetILGenerator();
+                il.Emit(System.Reflection.Emit.OpCodes.Call, t.TypeInitializer);
+                il.Emit(System.Reflection.Emit.OpCodes.Ret);
+                rerun.CreateDelegate<Action>()();
+            }
         }
         if (!keepPrefs || PrefsFile == null) PrefsFile = Path.Combine(Path.GetTempPath(), "domino-test-" + Guid.NewGuid() + ".json");
         PlayerPrefs.FilePath = PrefsFile;

@@ -1,0 +1,106 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Player profiles, through the Change Player screen.</summary>
+public class ProfileTests
+{
+    static readonly string[] Options = { "New", "Delete", "Rename", "Select" };
+
+    /// <summary>Starts with these players saved, the first one current, and opens Change Player.</summary>
+    static void Players(params string[] names)
+    {
+        Play.Start();
+        PlayerPrefs.SetString(Values.CurrentPlayerKey(), names[0]);
+        for (int i = 0; i < names.Length; i++) PlayerPrefs.SetString(Values.PlayerListKey() + i, names[i]);
+        Play.Do("wait 7");
+        Go("Change Player");
+    }
+
+    static void Go(string button)
+    {
+        Play.Do("click " + button);
+        Play.Do("wait 2.5");
+    }
+
+    static void Do(string click)
+    {
+        Play.Do("click " + click);
+        Play.Do("frames 1");
+    }
+
+    static string[] Listed() =>
+        GUI.LastFrame.Where(r => r.Kind == "toggle" && !Options.Contains(r.Text)).Select(r => r.Text).ToArray();
+
+    static string[] Keys(string player) =>
+        new[] { player + Values.PlayerKeySuffixA(), player + Values.PlayerKeySuffixB() }
+            .Concat(new[] { Values.LevelKeySuffixA(), Values.LevelKeySuffixB() }.Select(s => player + Values.LevelKeyInfix() + 7 + s)).ToArray();
+
+    [Fact]
+    public void ANewPlayerBecomesCurrentAndACaseOnlyClashIsRefused()
+    {
+        Play.Start();
+        Play.Do("wait 7");
+        Go("Change Player");
+        Do("New");
+        Play.Do("type Ann\\n");
+        Do("New");
+        Play.Do("type aNN\\n");
+        Do("Cancel");
+        Assert.Equal(new[] { "Guest", "Ann" }, Listed());
+        Go("Select");
+        Assert.True(Play.Shows("Player: Ann"));
+        Assert.Equal("Ann", PlayerPrefs.GetString(Values.CurrentPlayerKey()));
+    }
+
+    [Fact]
+    public void DeletingAPlayerRemovesOnlyTheirKeysAndEndsTheListAfterTheLastName()
+    {
+        Players("Ann", "Bob", "Cid");
+        foreach (string key in Keys("Ann").Concat(Keys("Bob"))) PlayerPrefs.SetInt(key, 1);
+        Do("Bob");
+        Do("Delete");
+        Do("OK");
+        Assert.All(Keys("Bob"), k => Assert.False(PlayerPrefs.HasKey(k), k));
+        Assert.All(Keys("Ann"), k => Assert.True(PlayerPrefs.HasKey(k), k));
+
+        Go("Select");
+        Assert.Equal("Cid", PlayerPrefs.GetString(Values.PlayerListKey() + 1));
+        Assert.Equal("", PlayerPrefs.GetString(Values.PlayerListKey() + 2));
+        Go("Change Player");
+        Assert.Equal(new[] { "Ann", "Cid" }, Listed());
+    }
+
+    [Fact]
+    public void TheLastPlayerCannotBeDeleted()
+    {
+        Players("Ann");
+        string message = Play.Find<Menus>().GetLocale().getString(48);
+        Do("Delete");
+        Assert.True(Play.Shows(message));
+        Do("OK");
+        Assert.Equal(new[] { "Ann" }, Listed());
+        Assert.False(Play.Shows(message));
+    }
+
+    [Fact]
+    public void EachPlayerHasTheirOwnBestTimes()
+    {
+        Players("Ann", "Bob");
+        PlayerPrefs.SetInt("Ann" + Values.LevelKeyInfix() + 1 + Values.LevelKeySuffixA(), 125);
+        Go("Select");
+        Go("Play");
+        Go("Solitaire");
+        Assert.True(Play.Shows("Best 02:05"));
+
+        Go("Back");
+        Go("Back");
+        Go("Change Player");
+        Do("Bob");
+        Go("Select");
+        Go("Play");
+        Go("Solitaire");
+        Assert.NotNull(Play.Find<LevelSelect>());
+        Assert.DoesNotContain(GUI.LastFrame, r => r.Text.StartsWith("Best"));
+    }
+}
