@@ -170,7 +170,6 @@ namespace UnityEngine
     {
         public TextAsset(byte[] bytes) { this.bytes = bytes; }
         public byte[] bytes { get; }
-        public string text => System.Text.Encoding.UTF8.GetString(bytes);
     }
 
     public class Texture : Object
@@ -189,24 +188,18 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
+    /// <summary>There is no sound device here: a source keeps its volume and plays nothing.</summary>
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
-        public AudioClip clip;
-        public bool isPlaying { get; private set; }
-        public int timesPlayed { get; private set; }
 
-        public void Play()
-        {
-            isPlaying = true;
-            timesPlayed++;
-        }
+        public void Play() { }
     }
 
     public class WWW
     {
+        private readonly string url;
         public WWW(string url) { this.url = url; }
-        public string url { get; }
         public AudioClip audioClip => new AudioClip { name = url };
     }
 
