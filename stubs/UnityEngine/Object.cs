@@ -140,7 +140,7 @@ namespace UnityEngine
         {
             var c = new T();
             Attach(c);
-            if (c is MonoBehaviour b && !isAsset && Engine.loading == null) Engine.Awake(b);
+            if (c is MonoBehaviour b && !isAsset && !Engine.loading) Engine.Awake(b);
             return c;
         }
 
