@@ -48,7 +48,7 @@ public static class Program
             case "tap": Tap(F(w[1]), F(w[2])); return "tapped " + w[1] + " " + w[2];
             case "drag": Drag(F(w[1]), F(w[2]), F(w[3]), F(w[4])); return "dragged";
             case "type":
-                Input.Type(rest.Replace("\\n", "\n"));
+                Input.Type(rest.Replace("\\n", "\n").Replace("\\b", "\b"));
                 Run(1);
                 return "typed";
             case "key":

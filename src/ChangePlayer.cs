@@ -164,6 +164,35 @@ public class ChangePlayer : MonoBehaviour
 	}
 	
 	/// <summary>
+	/// Moves a player's saved games and level results, the keys a delete removes, to a new name.
+	/// </summary>
+	private void MoveProgress(string from, string to)
+	{
+		if (from == to)
+			return;
+		foreach (string suffix in new string[] { Values.PlayerKeySuffixA(), Values.PlayerKeySuffixB() })
+		{
+			if (PlayerPrefs.HasKey(from + suffix))
+			{
+				PlayerPrefs.SetString(to + suffix, PlayerPrefs.GetString(from + suffix));
+				PlayerPrefs.DeleteKey(from + suffix);
+			}
+		}
+		for (int i = 1; i < 100; i++)
+		{
+			foreach (string suffix in new string[] { Values.LevelKeySuffixA(), Values.LevelKeySuffixB() })
+			{
+				string key = Values.LevelKeyInfix() + i.ToString() + suffix;
+				if (PlayerPrefs.HasKey(from + key))
+				{
+					PlayerPrefs.SetInt(to + key, PlayerPrefs.GetInt(from + key));
+					PlayerPrefs.DeleteKey(from + key);
+				}
+			}
+		}
+	}
+	
+	/// <summary>
 	/// Restore the GUI context's colours to normal, mainly for buttons
 	/// </summary>
 	private void NormalGUIColours()
@@ -302,8 +331,8 @@ public class ChangePlayer : MonoBehaviour
 				textbox_text = GUI.TextArea(mRectTextArea, textbox_text, 14);
 				GUI.FocusControl(Values.NameFieldName());
 				
-				// A return typed into the text area confirms the dialog; it is taken to be the
-				// last character and cut off below.
+				// A return typed into the text area confirms the dialog; it is taken out of the
+				// name below.
 				bool bispecialreturndown = textbox_text.Contains(Values.ReturnChar());
 				if (GUI.Button(mRectOKButton, m_LocaleText.getString(6)) || bispecialreturndown)
 				{
@@ -311,15 +340,28 @@ public class ChangePlayer : MonoBehaviour
 					{
 						if (bispecialreturndown)
 						{
-							textbox_text = textbox_text.Substring(0, textbox_text.Length - 1);
+							textbox_text = textbox_text.Replace(Values.ReturnChar(), string.Empty);
 						}
 						
 						m_Manager.PlayBeep();
-                        // Only the in-memory list changes here; the rename is written to
-                        // PlayerPrefs when a player is picked.
-                        m_Players[m_Selected] = textbox_text;
-						m_CurrentPlayer = textbox_text;
-						m_State = VIEW;
+						// As for a new player, an empty name or one that another player has keeps
+						// the dialog open.
+						bool bNameTaken = textbox_text == string.Empty;
+						for (int i = 0; i < m_Players.Count; i++)
+						{
+							if (i != m_Selected && ((string)m_Players[i]).ToLower() == textbox_text.ToLower())
+								bNameTaken = true;
+						}
+						if (!bNameTaken)
+						{
+							// Only the in-memory list changes here; the rename is written to
+							// PlayerPrefs when a player is picked. The saved progress moves to the
+							// new name at once, as a delete removes it at once.
+							MoveProgress((string)m_Players[m_Selected], textbox_text);
+							m_Players[m_Selected] = textbox_text;
+							m_CurrentPlayer = textbox_text;
+							m_State = VIEW;
+						}
 					}
 				}			
 				if (GUI.Button(mRectCancelButton, m_LocaleText.getString(58)) && m_Ready)
@@ -360,15 +402,15 @@ public class ChangePlayer : MonoBehaviour
 						{
 							if (bispecialreturnnew)
 							{
-								textbox_text = textbox_text.Substring(0, textbox_text.Length - 1);
+								textbox_text = textbox_text.Replace(Values.ReturnChar(), string.Empty);
 							}
 							
 							m_Manager.PlayBeep();
 							bool bNameExists = false;
 							foreach(string pum in m_Players)
 							{
-								// Names must be unique without regard to case; a clash keeps the
-								// dialog open.
+								// Names must be unique without regard to case; a clash, or an empty
+								// name, keeps the dialog open.
 								if (pum.ToLower() == textbox_text.ToLower())
 								{
 									bNameExists = true;
@@ -377,7 +419,7 @@ public class ChangePlayer : MonoBehaviour
 								}
 							}
 							
-							if (!bNameExists)
+							if (!bNameExists && textbox_text != string.Empty)
 							{
 								m_Players.Add(textbox_text);
 								m_CurrentPlayer = textbox_text;
@@ -477,6 +519,12 @@ public class ChangePlayer : MonoBehaviour
                         {
 							textbox_text = (string)m_Players[m_Selected];
 							m_State = 3;
+                        }
+                        else
+                        {
+                            // Nothing to rename: the button is let go, or it would stay pressed
+                            // and open the dialog on the next row picked.
+                            m_LastSelection = DEFAULT_SELECTION;
                         }
                         break;
                     case 3:

@@ -45,12 +45,47 @@ public class ProfileTests
         Do("New");
         Play.Do("type Ann\\n");
         Do("New");
+        Do("OK");
         Play.Do("type aNN\\n");
         Do("Cancel");
         Assert.Equal(new[] { "Guest", "Ann" }, Listed());
         Go("Select");
         Assert.True(Play.Shows("Player: Ann"));
         Assert.Equal("Ann", PlayerPrefs.GetString(Values.CurrentPlayerKey()));
+    }
+
+    [Fact]
+    public void ARenamedPlayerKeepsTheirProgressAndAnEmptyOrTakenNameIsRefused()
+    {
+        Players("Ann", "Bob");
+        string[] ann = Keys("Ann");
+        PlayerPrefs.SetString(ann[0], "{}");
+        PlayerPrefs.SetString(ann[1], "[]");
+        PlayerPrefs.SetInt(ann[2], 125);
+        PlayerPrefs.SetInt(ann[3], 1);
+        Do("Rename");
+        Play.Do("type \\b\\b\\bbob\\n");
+        Play.Do("type \\b\\b\\b\\n");
+        Play.Do("type Zed\\n");
+        Play.Do("frames 1");
+        Assert.Equal(new[] { "Zed", "Bob" }, Listed());
+        Assert.All(ann, k => Assert.False(PlayerPrefs.HasKey(k), k));
+        string[] zed = Keys("Zed");
+        Assert.Equal(new[] { "{}", "[]" }, zed.Take(2).Select(PlayerPrefs.GetString));
+        Assert.Equal(new[] { 125, 1 }, zed.Skip(2).Select(PlayerPrefs.GetInt));
+    }
+
+    [Fact]
+    public void RenameWithNoPlayerPickedLeavesTheNextPickAlone()
+    {
+        Play.Start();
+        PlayerPrefs.SetString(Values.CurrentPlayerKey(), "Cid");
+        PlayerPrefs.SetString(Values.PlayerListKey() + 0, "Ann");
+        Play.Do("wait 7");
+        Go("Change Player");
+        Do("Rename");
+        Do("Ann");
+        Assert.False(Play.Shows(Play.Find<Menus>().GetLocale().getString(59)));
     }
 
     [Fact]
