@@ -307,6 +307,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		if (!LoadLevel(mPlayerLevel)) {
 			mPlayerStartTime = Time.time;
 			mGameState = eST_PLAYING;
+			mSetupTile = false;
 			return;
 		}
 		
@@ -454,7 +455,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		// Elapsed seconds are stored rather than the start time, because Time.time restarts with
 		// each run. LoadState turns the value back into a start time with now minus elapsed.
 		String lJsonState = "{" 
-			+ "\"tm\":" + (Time.time - mPlayerStartTime) + "," 
+			+ "\"tm\":" + (Time.time - mPlayerStartTime).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," 
 			+ "\"lvl\":" + mPlayerLevel + "," 
 			+ "\"seed\":" + mRandSeed + ",";
 		
@@ -992,6 +993,7 @@ public partial class SolitaireGame : MonoBehaviour {
 						}
 						break;
 					case (Menus.L_NO) :
+						CleanupMessageBox();
 						CleanupInGameMenu();
 						AdjustGameTime();
 						mGameState = eST_PLAYING;
@@ -1149,7 +1151,13 @@ public partial class SolitaireGame : MonoBehaviour {
 						Int32 lCacheToX	= mHingeSelectJS.GetToX();
 						Int32 lCacheToY	= mHingeSelectJS.GetToY();
 						if (lCacheToX != -1) {
-							mTiles[lCacheToX, lCacheToY].GetComponent<PackedSprite>().SetColor(textColorDefault);
+							// A cell of a domino already on the board keeps its colour.
+							Boolean lPlaced = false;
+							foreach (GameObject lHinge in mHinges) {
+								Hinge lPlacedHinge = lHinge.GetComponent<Hinge>();
+								lPlaced |= (lPlacedHinge.GetFromX() == lCacheToX && lPlacedHinge.GetFromY() == lCacheToY) || (lPlacedHinge.GetToX() == lCacheToX && lPlacedHinge.GetToY() == lCacheToY);
+							}
+							mTiles[lCacheToX, lCacheToY].GetComponent<PackedSprite>().SetColor(lPlaced ? textColorDominoDone : textColorDefault);
 							mHingeSelectJS.SetTo(-1, -1);
 							mHingeSelectJS.SetVisible(false);
 						}

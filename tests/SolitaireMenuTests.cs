@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -13,6 +14,13 @@ public class SolitaireMenuTests
 
     [Fact]
     public void AGameSavedFromTheMenuResumesWithTheSameBoardAndDominoes()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // writes 2,5 for 2.5
+        try { SaveAndResume(); } finally { CultureInfo.CurrentCulture = culture; }
+    }
+
+    static void SaveAndResume()
     {
         OpenLevel(3);
         foreach (var d in Solution().Take(3)) Place(d);
@@ -39,6 +47,7 @@ public class SolitaireMenuTests
         Assert.True(Play.Shows("Are you sure? Choose No to return to the game."));
         Play.Do("click No");
         Assert.Equal(2, Hinges.Count);
+        Assert.Null(Play.Find<MessageBox>());
 
         Play.Do("click RESET");
         Play.Do("click Yes");
