@@ -7,8 +7,7 @@ using System.Collections;
 public class CompareString : IComparer
 {
 	/// <summary>
-	/// The multiplier is static, so the most recently built comparer sets the sort order for every
-	/// instance.
+	/// Each comparer keeps its own sort order.
 	/// </summary>
 	public CompareString(bool Descending)
 	{
@@ -19,7 +18,7 @@ public class CompareString : IComparer
 			m_Multiplier = 1;
 	}
 	
-	static int m_Multiplier = 1;
+	int m_Multiplier = 1;
 	
  	/// <summary>
 	/// Compare two strings, reversed when descending

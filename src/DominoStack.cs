@@ -55,12 +55,11 @@ public class DominoStack : MonoBehaviour
 		switch (Config.m_TileSet)
 		{
 			case Config.TILE_SET.ABYSS:
-				// The ABYSS and EXTINCTION cases take each other's set.
-				m_Score = m_ExtinctionDominoSet.GetComponent<PackedSprite>();
+				m_Score = m_AbyssDominoSet.GetComponent<PackedSprite>();
 			break;
 			
 			case Config.TILE_SET.EXTINCTION:
-				m_Score = m_AbyssDominoSet.GetComponent<PackedSprite>();
+				m_Score = m_ExtinctionDominoSet.GetComponent<PackedSprite>();
 			break;
 			
 			case Config.TILE_SET.GRIM:

@@ -112,7 +112,7 @@ public class LevelSelect : MonoBehaviour {
 			{
 				for (int i=0; i<3; i++)
 				{
-					if ((firstLevel+whichLevel)<50)
+					if ((firstLevel+whichLevel)<50 && (firstLevel+whichLevel)<iy.Length)
 					{
 						Rect thumb = rThumb;
 						thumb.x += i*(c.width+D.x);
@@ -154,8 +154,7 @@ public class LevelSelect : MonoBehaviour {
 						GUI.DrawTexture(Globals.AddToRect(thumb, 0f, -10f), selectedLevel==(firstLevel + whichLevel) ?jb:ja);
 
 						Rect card = thumb;
-						// iy must hold a texture for every level index that can be shown, or this
-						// indexing fails.
+						// Only levels that iy holds a texture for are shown.
 						Texture2D t_card = iy[(firstLevel + whichLevel)];
 						card.width = t_card.width*guiScale;
 						card.height = t_card.height*guiScale;

@@ -20,13 +20,14 @@ public class Timer {
         phaseCount++;
     }
     public float GetCurrentPhaseLength() {
-        return phaseLengths[currentPhase];
+        // Past the last of all MaxPhases slots there is no phase; its length reads as 0.
+        return currentPhase < MaxPhases ? phaseLengths[currentPhase] : 0f;
     }
     public float GetPercentage() {
         // A zero-length phase gives 0/0 = NaN here (or x/0 = infinity), which is reported as fully
-        // complete. After finishing, currentPhase equals phaseCount and reads an unused zero slot,
-        // so this still returns 1.
-        float percentage = elapsed / phaseLengths[currentPhase];
+        // complete. After finishing, currentPhase equals phaseCount and reads a zero length, so
+        // this still returns 1.
+        float percentage = elapsed / GetCurrentPhaseLength();
         if (float.IsInfinity(percentage) || float.IsNaN(percentage)) {
             percentage = 1f;
         }

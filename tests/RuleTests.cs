@@ -59,6 +59,10 @@ public class RuleTests
         timer.End();
         Assert.True(timer.isFinished);
         Assert.False(timer.isRunning);
+
+        for (int i = 2; i < 50; i++) timer.AddPhase(1f);
+        timer.End();
+        Assert.Equal(1f, timer.GetPercentage());
     }
 
     [Theory]

@@ -42,6 +42,7 @@ public class StacksTests
         foreach (string step in new[] { "wait 7", "click Play", "wait 2.5", "click Domino Stacks", "wait 2.5" }) Play.Do(step);
         var moves = Enumerable.Range(0, 7).SelectMany(v => Plan(v).Select(d => (d, v))).ToList();
         foreach (var (d, v) in moves.Take(4)) Move(d, v);
+        Assert.Equal("0", Stacks[0].transform.FindChild("ScoreAbyss").GetComponent<PackedSprite>().GetCurAnim().mName);
         Play.Do("click MENU");
         Play.Do("click MENU");
         string saveKey = "Guest" + Values.PlayerKeySuffixB();
