@@ -207,7 +207,7 @@ public class BuccaneerGame : MonoBehaviour {
 	}
 	
 	String GetSaveKey() {
-		return PlayerPrefs.GetString(Globals.NICKNAME_1) + Values.PlayerKeySuffixB();
+		return PlayerPrefs.GetString(Globals.NICKNAME_1) + Values.StacksStateKeySuffix();
 	}
 	
 	void DestroyCurrentState() {

@@ -170,7 +170,7 @@ public class ChangePlayer : MonoBehaviour
 	{
 		if (from == to)
 			return;
-		foreach (string suffix in new string[] { Values.PlayerKeySuffixA(), Values.PlayerKeySuffixB() })
+		foreach (string suffix in new string[] { Values.SolitaireStateKeySuffix(), Values.StacksStateKeySuffix() })
 		{
 			if (PlayerPrefs.HasKey(from + suffix))
 			{
@@ -180,7 +180,7 @@ public class ChangePlayer : MonoBehaviour
 		}
 		for (int i = 1; i < 100; i++)
 		{
-			foreach (string suffix in new string[] { Values.LevelKeySuffixA(), Values.LevelKeySuffixB() })
+			foreach (string suffix in new string[] { Values.BestTimeKeySuffix(), Values.CompletedKeySuffix() })
 			{
 				string key = Values.LevelKeyInfix() + i.ToString() + suffix;
 				if (PlayerPrefs.HasKey(from + key))
@@ -407,11 +407,11 @@ public class ChangePlayer : MonoBehaviour
 							
 							m_Manager.PlayBeep();
 							bool bNameExists = false;
-							foreach(string pum in m_Players)
+							foreach(string playerName in m_Players)
 							{
 								// Names must be unique without regard to case; a clash, or an empty
 								// name, keeps the dialog open.
-								if (pum.ToLower() == textbox_text.ToLower())
+								if (playerName.ToLower() == textbox_text.ToLower())
 								{
 									bNameExists = true;
 									m_Manager.PlayBeep();
@@ -463,13 +463,13 @@ public class ChangePlayer : MonoBehaviour
 		                {
 		                    string player = (string)m_Players[m_Selected];
                             
-		                    PlayerPrefs.DeleteKey(player + Values.PlayerKeySuffixA());
-		                    PlayerPrefs.DeleteKey(player + Values.PlayerKeySuffixB());
+		                    PlayerPrefs.DeleteKey(player + Values.SolitaireStateKeySuffix());
+		                    PlayerPrefs.DeleteKey(player + Values.StacksStateKeySuffix());
 		                    // Level keys for indices 1 to 99 are removed for the deleted player.
 		                    for (int i = 1; i < 100; i++)
 		                    {
-		                        PlayerPrefs.DeleteKey(player + Values.LevelKeyInfix() + i.ToString() + Values.LevelKeySuffixA());
-		                        PlayerPrefs.DeleteKey(player + Values.LevelKeyInfix() + i.ToString() + Values.LevelKeySuffixB());
+		                        PlayerPrefs.DeleteKey(player + Values.LevelKeyInfix() + i.ToString() + Values.BestTimeKeySuffix());
+		                        PlayerPrefs.DeleteKey(player + Values.LevelKeyInfix() + i.ToString() + Values.CompletedKeySuffix());
 		                    }
                             
 		                    m_Manager.PlayBeep();

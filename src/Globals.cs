@@ -698,15 +698,15 @@ public class Globals {
 			// Types are matched lower-cased. Any other type string leaves the text unchanged.
 			switch (theType.ToLower())
 			{
-				case StaticStrings.GlobalsTK2DLabel:
+				case StaticStrings.SpriteTextType:
 				{
-					SpriteText tempChild = (SpriteText)theGo.GetComponent(StaticStrings.TK2DTextMesh);
+					SpriteText tempChild = (SpriteText)theGo.GetComponent(StaticStrings.SpriteTextComponent);
 					tempChild.Text = text;
 					break;
 				}
-				case StaticStrings.GlobalsTK2DButton:
+				case StaticStrings.UIButtonType:
 				{
-					UIButton tempChild = (UIButton)theGo.GetComponent(StaticStrings.TK2DButton);
+					UIButton tempChild = (UIButton)theGo.GetComponent(StaticStrings.UIButtonComponent);
 					tempChild.Text = text;
 					break;
 				}

@@ -13,7 +13,7 @@ public class Help : MonoBehaviour
 
     private LocaleHandler locale;
     Menus menus;
-    bool resetFadeFixer = false;
+    bool fadeDone = false;
 	
     // Use this for initialization
     void Start 	() 
@@ -54,16 +54,16 @@ public class Help : MonoBehaviour
 		
 		// Clicks are ignored until FadeHandler reports the fade as finished. The flag is reset
 		// when leaving, so the next visit waits again.
-		if (GUI.Button(backPos, locale.getString(6)) && resetFadeFixer == true)
+		if (GUI.Button(backPos, locale.getString(6)) && fadeDone == true)
         {
 			menus.PlayClick();
 			menus.ShowMainMenu ();
-            resetFadeFixer = false;
+            fadeDone = false;
 		}
 		
-		if (resetFadeFixer == false)
+		if (fadeDone == false)
 		{
-			resetFadeFixer = menus.FadeHandler();
+			fadeDone = menus.FadeHandler();
 		}
     }
     

@@ -51,7 +51,7 @@ public class HelpUI : MonoBehaviour
         // closing each start a timed transition.
         if (showing == false && isAnimating == false)
         {
-            pManager.BringIn(StaticStrings.HelpUI_1, UIPanelManager.MENU_DIRECTION.Forwards);
+            pManager.BringIn(StaticStrings.HelpPanel, UIPanelManager.MENU_DIRECTION.Forwards);
             showing = true;
             Menus.overlayActive = true;
 
@@ -74,7 +74,7 @@ public class HelpUI : MonoBehaviour
 
             helpButton.Text = StaticStrings.BackText;
             isAnimating = true;
-            Invoke(StaticStrings.HidingHelp, 1.5f);
+            Invoke(StaticStrings.FinishedAnimatingMethod, 1.5f);
             Globals.StartBlackBehindFade(StaticStrings.BlackBehindFadeSwitch, true, true, -5.75f, 0.0f, 0.5f, 0, 1.5f, 0.0f);
         }
         else if (isAnimating == false)
@@ -84,8 +84,8 @@ public class HelpUI : MonoBehaviour
             Menus.overlayActive = false;
             helpButton.Text = StaticStrings.HelpText;
             isAnimating = true;
-            Invoke(StaticStrings.HidingHelp, 1.0f);
-            Invoke(StaticStrings.UnPauseHelp, 1.0f);
+            Invoke(StaticStrings.FinishedAnimatingMethod, 1.0f);
+            Invoke(StaticStrings.HideHelpMessagesMethod, 1.0f);
             Globals.StartBlackBehindFade(StaticStrings.BlackBehindFadeSwitch, false, true, -5.75f, 0.0f, 0.5f, 0, 1.5f, 0.0f);
         }
 

@@ -16,7 +16,7 @@ public class Highscores : MonoBehaviour
     Menus menus;
     string solitaireScore;
     string stingraysScore;
-    bool resetFadeFixer = false;
+    bool fadeDone = false;
 
     string[] solitairePlayerNames = new string[10];
     string[] solitaireTimes = new string[10];
@@ -72,16 +72,16 @@ public class Highscores : MonoBehaviour
             ShowBuccaneerScores();
 
             GUI.skin.button.font = GUI.skin.customStyles[1].font;
-            if (GUI.Button(backPos2, locale.getString(6)) && resetFadeFixer == true)
+            if (GUI.Button(backPos2, locale.getString(6)) && fadeDone == true)
             {
                 menus.PlayClick();
                 menus.ShowMainMenu();
-                resetFadeFixer = false;
+                fadeDone = false;
             }
 
-            if (resetFadeFixer == false)
+            if (fadeDone == false)
             {
-                resetFadeFixer = menus.FadeHandler();
+                fadeDone = menus.FadeHandler();
             }
         }
     }

@@ -5,8 +5,8 @@ using UnityEngine;
 /// -1 means unset.
 /// </summary>
 public class Hinge : MonoBehaviour {
-	public const int A=1;
-	public const int a=2;
+	public const int SPANS_ROW=1;
+	public const int SPANS_COLUMN=2;
 	private int fromX = -1;
 	private int fromY = -1;
 	private int toX = -1;
@@ -76,12 +76,12 @@ public class Hinge : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Type A leaves the hinge unrotated. Every other value, including a, turns it 90 degrees about
-	/// Z.
+	/// SPANS_ROW leaves the hinge unrotated. Every other value, including SPANS_COLUMN, turns it 90
+	/// degrees about Z.
 	/// </summary>
 	public void SetHingeType(int theType) {
 		hingeType = theType;
-		if(hingeType==A)
+		if(hingeType==SPANS_ROW)
 			//hinge spans hor. 2 fields
 			transform.localEulerAngles = new Vector3(0,0,0);
 		else

@@ -189,10 +189,10 @@ public class LevelSelect : MonoBehaviour {
 						}
 
 						key = userName + LevelKeyInfix + ((firstLevel + whichLevel)+1).ToString() + CompletedKeySuffix;
-						Int32 commpleted = PlayerPrefs.GetInt(key);
+						Int32 completed = PlayerPrefs.GetInt(key);
 
 						// Only the value 1 marks a level as completed.
-						if (commpleted==1)
+						if (completed==1)
 						{
 							Rect icons = new Rect(thumb.xMin+d.xMin, thumb.yMin+d.yMin,d.width,d.height);
 							GUI.DrawTexture(icons, b);

@@ -24,26 +24,26 @@ public class LocaleHandler : MonoBehaviour {
 	{
 		Globals.WriteLog("lh.loc=" + locale);
 		Int32 whichString = 0;
-		TextAsset T;
+		TextAsset textAsset;
 		switch(locale)
 		{
 			case "en":
-				T = A;
+				textAsset = A;
 				break;
 			case "fr":
-				T = B;
+				textAsset = B;
 				break;
 			case "de":
-				T = a;
+				textAsset = a;
 				break;
 			case "it":
-				T = C;
+				textAsset = C;
 				break;
 			case "es":
-				T = b;
+				textAsset = b;
 				break;
 			default:
-				T = A;
+				textAsset = A;
 				break;
 		}
 
@@ -52,15 +52,15 @@ public class LocaleHandler : MonoBehaviour {
 		// Each string is the raw bytes between a pair of double quotes (byte 34), one byte per
 		// char. An unmatched final quote reads past the end, and more than 71 quoted strings
 		// overflows the array.
-		for (Int32 index= 0; index < T.bytes.Length; index++)
+		for (Int32 index= 0; index < textAsset.bytes.Length; index++)
 		{
-			if (T.bytes[index]==34)
+			if (textAsset.bytes[index]==34)
 			{
 				strings[whichString] = String.Empty;
 				++index;
-				while (T.bytes[index]!=34)
+				while (textAsset.bytes[index]!=34)
 				{
-					strings[whichString] += Convert.ToChar(T.bytes[index++]);
+					strings[whichString] += Convert.ToChar(textAsset.bytes[index++]);
 				}
 				whichString++;
 			}

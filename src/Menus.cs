@@ -76,7 +76,7 @@ public class Menus : MonoBehaviour
 	private GameObject buccaneerPrefab;
 	private GameObject solitairePrefab;
 	
-	private GameObject norvitiaIntroObject;
+	private GameObject currentScreen;
 	private GameObject pauseObject;
 
 	/// <summary>
@@ -411,8 +411,8 @@ public class Menus : MonoBehaviour
 	
 	private void doNorvitiaIntro()
 	{
-		norvitiaIntroObject = (GameObject)Instantiate(norvitiaIntroPrefab);
-		norvitiaIntroObject.GetComponent<NorvitiaIntro>().Setup(this);
+		currentScreen = (GameObject)Instantiate(norvitiaIntroPrefab);
+		currentScreen.GetComponent<NorvitiaIntro>().Setup(this);
 	}
 	
 	// Load Development Studio Screen
@@ -429,9 +429,9 @@ public class Menus : MonoBehaviour
 	
 	private void domrLogo()
 	{
-		Destroy(norvitiaIntroObject);
-		norvitiaIntroObject = (GameObject)Instantiate(mrIntroPrefab);
-		norvitiaIntroObject.GetComponent<mrIntro>().Setup(this);
+		Destroy(currentScreen);
+		currentScreen = (GameObject)Instantiate(mrIntroPrefab);
+		currentScreen.GetComponent<mrIntro>().Setup(this);
 	}
 	
 	// Load Select Game
@@ -445,9 +445,9 @@ public class Menus : MonoBehaviour
 	
 	private void doSelectGame()
 	{
-		Destroy(norvitiaIntroObject);
-		norvitiaIntroObject = (GameObject)Instantiate(selectGamePrefab);
-		norvitiaIntroObject.GetComponent<SelectGame>().Setup(this);
+		Destroy(currentScreen);
+		currentScreen = (GameObject)Instantiate(selectGamePrefab);
+		currentScreen.GetComponent<SelectGame>().Setup(this);
 		// The buy button is hidden on sub-screens and restored by ShowBuyButton when the main menu
 		// is rebuilt.
 		buyButton.active = false;
@@ -464,9 +464,9 @@ public class Menus : MonoBehaviour
 	
 	private void doSelectLevel()
 	{
-		Destroy(norvitiaIntroObject);
-		norvitiaIntroObject = (GameObject)Instantiate(selectlevelPrefab);
-		norvitiaIntroObject.GetComponent<LevelSelect>().Setup(this);
+		Destroy(currentScreen);
+		currentScreen = (GameObject)Instantiate(selectlevelPrefab);
+		currentScreen.GetComponent<LevelSelect>().Setup(this);
 	}
 	
 	// Load Main Menu
@@ -494,9 +494,9 @@ public class Menus : MonoBehaviour
             panelForScoreToBeShownOn = null;
         }
 		
-        Destroy(norvitiaIntroObject);
-        norvitiaIntroObject = (GameObject)Instantiate(mainMenuPrefab);
-        norvitiaIntroObject.GetComponent<MainMenu>().Setup(this);
+        Destroy(currentScreen);
+        currentScreen = (GameObject)Instantiate(mainMenuPrefab);
+        currentScreen.GetComponent<MainMenu>().Setup(this);
 
         ShowBuyButton();
 	}
@@ -512,9 +512,9 @@ public class Menus : MonoBehaviour
 	
 	private void doShowOptions()
 	{
-		Destroy(norvitiaIntroObject);
-		norvitiaIntroObject = (GameObject)Instantiate(settingsPrefab);
-		norvitiaIntroObject.GetComponent<Settings>().Setup(this);
+		Destroy(currentScreen);
+		currentScreen = (GameObject)Instantiate(settingsPrefab);
+		currentScreen.GetComponent<Settings>().Setup(this);
 		buyButton.active = false;
 	}
 
@@ -529,9 +529,9 @@ public class Menus : MonoBehaviour
 
     private void doShowHelp()
     {
-        Destroy(norvitiaIntroObject);
-        norvitiaIntroObject = (GameObject)Instantiate(helpPrefab);
-        norvitiaIntroObject.GetComponent<Help>().Setup(this);
+        Destroy(currentScreen);
+        currentScreen = (GameObject)Instantiate(helpPrefab);
+        currentScreen.GetComponent<Help>().Setup(this);
         buyButton.active = false;
     }
 
@@ -546,9 +546,9 @@ public class Menus : MonoBehaviour
 	
 	private void doShowScores()
 	{
-		Destroy(norvitiaIntroObject);
-		norvitiaIntroObject = (GameObject)Instantiate(highscoresPrefab);
-		norvitiaIntroObject.GetComponent<Highscores>().Setup(this);
+		Destroy(currentScreen);
+		currentScreen = (GameObject)Instantiate(highscoresPrefab);
+		currentScreen.GetComponent<Highscores>().Setup(this);
 		buyButton.active = false;
 	}
 	
@@ -563,9 +563,9 @@ public class Menus : MonoBehaviour
 	
 	private void doChangePlayer()
 	{
-		Destroy(norvitiaIntroObject);
-		norvitiaIntroObject = (GameObject)Instantiate(changePlayerPrefab);
-		norvitiaIntroObject.GetComponent<ChangePlayer>().Setup(this);
+		Destroy(currentScreen);
+		currentScreen = (GameObject)Instantiate(changePlayerPrefab);
+		currentScreen.GetComponent<ChangePlayer>().Setup(this);
 		buyButton.active = false;
 	}
 
@@ -584,9 +584,9 @@ public class Menus : MonoBehaviour
             scoresObject = null;
         }
 
-        Destroy(norvitiaIntroObject);
-        norvitiaIntroObject = (GameObject)Instantiate(creditsPrefab);
-        norvitiaIntroObject.GetComponent<Credits>().Setup(this);
+        Destroy(currentScreen);
+        currentScreen = (GameObject)Instantiate(creditsPrefab);
+        currentScreen.GetComponent<Credits>().Setup(this);
     }
 
     // Load BuccaneerGame
@@ -600,13 +600,13 @@ public class Menus : MonoBehaviour
 
     private void doBuccaneerGame()
     {
-        Destroy(norvitiaIntroObject);
+        Destroy(currentScreen);
 
         // pBackground must be assigned before either game screen is shown.
         pBackground.ChangeBackground();
 
-        norvitiaIntroObject = (GameObject)Instantiate(buccaneerPrefab);
-        norvitiaIntroObject.GetComponent<BuccaneerGame>().Setup(this);
+        currentScreen = (GameObject)Instantiate(buccaneerPrefab);
+        currentScreen.GetComponent<BuccaneerGame>().Setup(this);
     }
 
     // Load SolitaireGame
@@ -620,12 +620,12 @@ public class Menus : MonoBehaviour
 
     private void doSolitaireGame()
     {
-        Destroy(norvitiaIntroObject);
+        Destroy(currentScreen);
 
         pBackground.ChangeBackground();
 
-        norvitiaIntroObject = (GameObject)Instantiate(solitairePrefab);
-        norvitiaIntroObject.GetComponent<SolitaireGame>().Setup(this);
+        currentScreen = (GameObject)Instantiate(solitairePrefab);
+        currentScreen.GetComponent<SolitaireGame>().Setup(this);
     }
 	
 	// Exit Game

@@ -12,7 +12,7 @@ public class MessageBox : MonoBehaviour
 	private LocaleHandler locale;
 	
 	private int[] menuIDs;
-	private Rect[] buttonBoys;
+	private Rect[] buttonRects;
 	private string[] menubuttonTexts;
 	
 	private string boxMessage;
@@ -31,7 +31,7 @@ public class MessageBox : MonoBehaviour
 		menus = ms;
 		locale = ms.GetLocale();
 		this.menuIDs = new int[menuIDs.Length];
-		buttonBoys = new Rect[menuIDs.Length];
+		buttonRects = new Rect[menuIDs.Length];
 		menubuttonTexts = new string[menuIDs.Length];
 		
 		boxMessage = locale.getString(messageID);
@@ -45,9 +45,9 @@ public class MessageBox : MonoBehaviour
 		for (int i = 0; i < menuIDs.Length; i++)
 		{
 			this.menuIDs[i] = menuIDs[i];
-			buttonBoys[i] = ScaleRect(buttonOffset + (((buttonBase.x + buttonBase.width) * i)),buttonBase.y,buttonBase.width,buttonBase.height);
+			buttonRects[i] = ScaleRect(buttonOffset + (((buttonBase.x + buttonBase.width) * i)),buttonBase.y,buttonBase.width,buttonBase.height);
 			menubuttonTexts[i] = locale.getString(menuIDs[i]);
-			Globals.WriteLog(buttonBoys[i].ToString() + " - " + menubuttonTexts[i].ToString());
+			Globals.WriteLog(buttonRects[i].ToString() + " - " + menubuttonTexts[i].ToString());
 		}
 	}
 	
@@ -76,9 +76,9 @@ public class MessageBox : MonoBehaviour
 		GUI.skin.label.normal.textColor = oldColour;
 		GUI.Label(boxText, boxMessage);
 		
-		for (int i = 0; i < buttonBoys.Length; i++)
+		for (int i = 0; i < buttonRects.Length; i++)
 		{
-			if (GUI.Button(buttonBoys[i], menubuttonTexts[i]))
+			if (GUI.Button(buttonRects[i], menubuttonTexts[i]))
 			{
 				return menuIDs[i];
 			}

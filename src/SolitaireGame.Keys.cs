@@ -8,7 +8,7 @@ public partial class SolitaireGame {
 	public const String PREF_PLAYER_CURRENT_LEVEL = Globals.LEVEL;
 	public const String PLAYER_SHOW_CLOCK = "ShowClock";
 	public const String GUID = Globals.NICKNAME_1;
-	public static readonly String PREF_PLAYER_RESTART = Values.PlayerKeySuffixA();
+	public static readonly String PREF_PLAYER_RESTART = Values.SolitaireStateKeySuffix();
 	public const String PREF_PLAYER_COMPLETE_TIME_BASE = LevelSelect.LevelKeyInfix;
 	public const String PREF_PLAYER_COMPLETE_TIME_SUFFIX = LevelSelect.BestTimeKeySuffix;
 	public const String PREF_PLAYER_COMPLETE_INDICATOR = LevelSelect.CompletedKeySuffix;

@@ -225,7 +225,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		String lSaveState = String.Empty;
 		lSaveState = GetSaveState();
 		if (lSaveState.Length > 0) {
-			// Restoring the saved seed before building the board makes ContructIndexList and
+			// Restoring the saved seed before building the board makes ConstructIndexList and
 			// ConstructPuzzle draw the same random numbers. They therefore rebuild the same
 			// layout, and the saved hinges then fit onto it.
 			LoadRandSeedFromSaveState(lSaveState);
@@ -268,14 +268,14 @@ public partial class SolitaireGame : MonoBehaviour {
 
 		
 		for (Int32 p = 0; p < 28; p ++) {
-			GameObject tile2 = prefabTile;
+			GameObject lTilePrefab = prefabTile;
 			switch (Config.m_TileSet) {
-				case (Config.TILE_SET.ABYSS) : tile2 = prefabTile;break;
-				case (Config.TILE_SET.EXTINCTION) : tile2 = prefabTileClassic;break;
-				case (Config.TILE_SET.GRIM) : tile2 = prefabTileClassic2;break;
-				case (Config.TILE_SET.NINETIES) : tile2 = prefabTileClassic3;break;
+				case (Config.TILE_SET.ABYSS) : lTilePrefab = prefabTile;break;
+				case (Config.TILE_SET.EXTINCTION) : lTilePrefab = prefabTileClassic;break;
+				case (Config.TILE_SET.GRIM) : lTilePrefab = prefabTileClassic2;break;
+				case (Config.TILE_SET.NINETIES) : lTilePrefab = prefabTileClassic3;break;
 			}
-			GameObject tile = (GameObject)Instantiate(tile2);
+			GameObject tile = (GameObject)Instantiate(lTilePrefab);
 			// Even and odd pieces form two neighbouring columns; pieces 0 to 13 sit on one side of
 			// the board and 14 to 27 on the other.
 			Single lStartX = (p & 0x01) != 0x01 ? (rectIndexList.width * 512.0f) : 0.0f;
@@ -316,7 +316,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		Boolean lConstructedPuzzle = false;
 		int lRunCount = 0;
 		while (!lConstructedPuzzle) {
-			ContructIndexList();
+			ConstructIndexList();
 			lConstructedPuzzle = ConstructPuzzle();
 			if (!lConstructedPuzzle) {
 				mRandSeed = UnityEngine.Random.Range(0, Int32.MaxValue);
@@ -349,7 +349,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		Menus.mGUIComplete = false;
 	}
 	
-	void ContructIndexList() {
+	void ConstructIndexList() {
 		mIndexList.Clear();
 		// With this set to false, the list below is built from 27 down to 0 before being shuffled.
 		mReverseSort = false;
@@ -639,18 +639,18 @@ public partial class SolitaireGame : MonoBehaviour {
 	
 	void ConstructTiles() {
 		Boolean lDidSetup = false;
-		GameObject mTR;
+		GameObject lBoardTilePrefab;
 		switch (Config.m_TileSet) {
-			case (Config.TILE_SET.ABYSS) : mTR = prefabBoardTile;break;
-			case (Config.TILE_SET.EXTINCTION) : mTR = prefabBoardTileClassic;break;
-			case (Config.TILE_SET.GRIM) : mTR = prefabBoardTileClassic2;break;
-			case (Config.TILE_SET.NINETIES) : mTR = prefabBoardTileClassic3;break;
-			default: mTR = prefabBoardTile;break;
+			case (Config.TILE_SET.ABYSS) : lBoardTilePrefab = prefabBoardTile;break;
+			case (Config.TILE_SET.EXTINCTION) : lBoardTilePrefab = prefabBoardTileClassic;break;
+			case (Config.TILE_SET.GRIM) : lBoardTilePrefab = prefabBoardTileClassic2;break;
+			case (Config.TILE_SET.NINETIES) : lBoardTilePrefab = prefabBoardTileClassic3;break;
+			default: lBoardTilePrefab = prefabBoardTile;break;
 		}
 		for (Int32 y = 0; y < SLOTS_Y; y++) {
 			for (Int32 x = 0; x < SLOTS_X; x++) {
 				if (mMap[x, y] != cT_SOLID) {
-				    mTiles[x, y] = (GameObject)Instantiate(mTR);
+				    mTiles[x, y] = (GameObject)Instantiate(lBoardTilePrefab);
 					mTiles[x, y].transform.localScale = new Vector3(globalTileScale, globalTileScale, 0);
 				
 					mTiles[x, y].GetComponent<PackedSprite>().PlayAnim(mMap[x, y]);

@@ -32,18 +32,18 @@ public class StaticStrings
 
 	// Help overlay: the panel, the backdrop behind it, the button texts and the methods invoked
 	// after the panel moves
-	public const string HelpUI_1 = "UIHelpPanel";
+	public const string HelpPanel = "UIHelpPanel";
 	public const string BlackBehindFadeSwitch = "BlackBehindFade";
 	public const string HelpText = "HELP";
 	public const string BackText = "BACK";
-	public const string HidingHelp = "FinishedAnimating";
-	public const string UnPauseHelp = "HideHelpMessages";
+	public const string FinishedAnimatingMethod = "FinishedAnimating";
+	public const string HideHelpMessagesMethod = "HideHelpMessages";
 
 	// Component type names looked up by GetComponent, and their lower-case forms
-	public const string TK2DTextMesh = "SpriteText";
-	public const string TK2DButton = "UIButton";
-	public const string GlobalsTK2DLabel = "spritetext";
-	public const string GlobalsTK2DButton = "uibutton";
+	public const string SpriteTextComponent = "SpriteText";
+	public const string UIButtonComponent = "UIButton";
+	public const string SpriteTextType = "spritetext";
+	public const string UIButtonType = "uibutton";
 
 	// Language folders
 	public const string Data_Languages = "Languages";

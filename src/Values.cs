@@ -7,11 +7,11 @@ public class Values
 	// Player keys
 	public static string CurrentPlayerKey() { return Globals.NICKNAME_1; }
 	public static string PlayerListKey() { return "Player"; }
-	public static string PlayerKeySuffixA() { return "_SolitaireState"; }
-	public static string PlayerKeySuffixB() { return "_StacksState"; }
+	public static string SolitaireStateKeySuffix() { return "_SolitaireState"; }
+	public static string StacksStateKeySuffix() { return "_StacksState"; }
 	public static string LevelKeyInfix() { return LevelSelect.LevelKeyInfix; }
-	public static string LevelKeySuffixA() { return LevelSelect.BestTimeKeySuffix; }
-	public static string LevelKeySuffixB() { return LevelSelect.CompletedKeySuffix; }
+	public static string BestTimeKeySuffix() { return LevelSelect.BestTimeKeySuffix; }
+	public static string CompletedKeySuffix() { return LevelSelect.CompletedKeySuffix; }
 
 	// Config
 	public static string ConfigKey() { return "Config"; }

@@ -7,15 +7,15 @@ public class mrIntro : MonoBehaviour {
 	private LocaleHandler locale;
 	private Menus menus;
 	private Rect mPos;
-	private bool scoringIn;
+	private bool fadeDone;
 	private float StartScreenTime;
 	
 	private void Start () {
-		float s = (Screen.height / 768f);
-		float x = logo.width * s;
-		float y = logo.height * s;
+		float scale = (Screen.height / 768f);
+		float width = logo.width * scale;
+		float height = logo.height * scale;
 		// Scales the logo against a screen height of 768 and centres it on the screen.
-		mPos = new Rect((Screen.width - x) / 2, (Screen.height - y) / 2, x, y);
+		mPos = new Rect((Screen.width - width) / 2, (Screen.height - height) / 2, width, height);
 	}
 
 	public void Setup(Menus ms)
@@ -27,21 +27,21 @@ public class mrIntro : MonoBehaviour {
 	private void OnGUI()
 	{
 		GUI.DrawTexture(mPos, logo);
-		if (!scoringIn)
+		if (!fadeDone)
 		{
-			scoringIn = menus.FadeHandler();
+			fadeDone = menus.FadeHandler();
 		}
 	}
 	
 	private void Update() {
-        if (scoringIn)
+        if (fadeDone)
         {
             // Once the fade-in is done, the logo stays up until 1.5 seconds after Setup or until a
             // click, whichever comes first.
             if (Time.time - StartScreenTime > 1.5f || Input.GetMouseButtonUp(0))
             {
                 menus.ShowMainMenu();
-                scoringIn = false;
+                fadeDone = false;
             }
         }
 	}

@@ -33,8 +33,8 @@ public class ProfileTests
         GUI.LastFrame.Where(r => r.Kind == "toggle" && !Options.Contains(r.Text)).Select(r => r.Text).ToArray();
 
     static string[] Keys(string player) =>
-        new[] { player + Values.PlayerKeySuffixA(), player + Values.PlayerKeySuffixB() }
-            .Concat(new[] { Values.LevelKeySuffixA(), Values.LevelKeySuffixB() }.Select(s => player + Values.LevelKeyInfix() + 7 + s)).ToArray();
+        new[] { player + Values.SolitaireStateKeySuffix(), player + Values.StacksStateKeySuffix() }
+            .Concat(new[] { Values.BestTimeKeySuffix(), Values.CompletedKeySuffix() }.Select(s => player + Values.LevelKeyInfix() + 7 + s)).ToArray();
 
     [Fact]
     public void ANewPlayerBecomesCurrentAndACaseOnlyClashIsRefused()
@@ -122,7 +122,7 @@ public class ProfileTests
     public void EachPlayerHasTheirOwnBestTimes()
     {
         Players("Ann", "Bob");
-        PlayerPrefs.SetInt("Ann" + Values.LevelKeyInfix() + 1 + Values.LevelKeySuffixA(), 125);
+        PlayerPrefs.SetInt("Ann" + Values.LevelKeyInfix() + 1 + Values.BestTimeKeySuffix(), 125);
         Go("Select");
         Go("Play");
         Go("Solitaire");

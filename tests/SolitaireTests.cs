@@ -75,8 +75,8 @@ public class SolitaireTests
         Assert.True(Play.Find<Fireworks>());
         Assert.True(Play.Shows("Next"));
         string key = "Guest" + Values.LevelKeyInfix() + 6;
-        Assert.True(PlayerPrefs.HasKey(key + Values.LevelKeySuffixA()));
-        Assert.Equal(1, PlayerPrefs.GetInt(key + Values.LevelKeySuffixB()));
+        Assert.True(PlayerPrefs.HasKey(key + Values.BestTimeKeySuffix()));
+        Assert.Equal(1, PlayerPrefs.GetInt(key + Values.CompletedKeySuffix()));
 
         foreach (string step in new[] { "click Menu", "wait 0.5", "click Yes", "wait 2.5", "click Play", "wait 2.5", "click Solitaire", "wait 2.5" }) Play.Do(step);
         Assert.Contains(GUI.LastFrame, r => r.Text.StartsWith("Best 00:"));

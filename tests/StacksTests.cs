@@ -45,7 +45,7 @@ public class StacksTests
         Assert.Equal("0", Stacks[0].transform.FindChild("ScoreAbyss").GetComponent<PackedSprite>().GetCurAnim().mName);
         Play.Do("click MENU");
         Play.Do("click MENU");
-        string saveKey = "Guest" + Values.PlayerKeySuffixB();
+        string saveKey = "Guest" + Values.StacksStateKeySuffix();
         Assert.True(PlayerPrefs.HasKey(saveKey));
 
         foreach (var (d, v) in moves.Skip(4).SkipLast(1)) Move(d, v);
