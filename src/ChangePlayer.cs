@@ -499,9 +499,9 @@ public class ChangePlayer : MonoBehaviour
 			// A button also shows as pressed while its dialog is open: 0 for new, 1 for delete, 2
 			// for rename.
 			if (GUI.Toggle(tempRect, ((i == m_LastSelection)
-									|| ((i == 0) && (m_State == 2))
-									|| ((i == 1) && (m_State == 1))
-									|| ((i == 2) && (m_State == 3))), m_LocaleText.getString(27 + i)) && m_Ready && m_State == VIEW)
+									|| ((i == 0) && (m_State == NEW))
+									|| ((i == 1) && (m_State == SELECT))
+									|| ((i == 2) && (m_State == RENAME))), m_LocaleText.getString(27 + i)) && m_Ready && m_State == VIEW)
             {
                 m_LastSelection = i;
                 m_Manager.PlayClick();
@@ -509,16 +509,16 @@ public class ChangePlayer : MonoBehaviour
                 {
                     case 0:
 					    textbox_text = string.Empty;
-					    m_State = 2;
+					    m_State = NEW;
                         break;
                     case 1:
-                        m_State = 1;
+                        m_State = SELECT;
                         break;
                     case 2:
                         if (m_Selected != DEFAULT_SELECTION)
                         {
 							textbox_text = (string)m_Players[m_Selected];
-							m_State = 3;
+							m_State = RENAME;
                         }
                         else
                         {

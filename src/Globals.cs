@@ -536,7 +536,7 @@ public class Globals {
         }
         else
         {
-            final = 960.0f - old;
+            final = SCREEN_MAX_X - old;
         }
         return final;
     }

@@ -112,7 +112,7 @@ public class LevelSelect : MonoBehaviour {
 			{
 				for (int i=0; i<3; i++)
 				{
-					if ((firstLevel+whichLevel)<50 && (firstLevel+whichLevel)<iy.Length)
+					if ((firstLevel+whichLevel)<SolitaireGame.MAX_LEVELS && (firstLevel+whichLevel)<iy.Length)
 					{
 						Rect thumb = rThumb;
 						thumb.x += i*(c.width+D.x);

@@ -46,14 +46,14 @@ public class MenuUI : MonoBehaviour
             ui.BringIn("UINewMenu", UIPanelManager.MENU_DIRECTION.Auto);
             MenuUp = true;
 
-            // Panel codes 10 and 11 come from Menus.scorePanelToShow and select the Buccaneer or
-            // Solitaire game object to forward to.
-            if (Menus.scorePanelToShow == 10)
+            // The game screen code in Menus.scorePanelToShow selects the Buccaneer or Solitaire game
+            // object to forward to.
+            if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
             {
                 BuccaneerGame buccaneer = (BuccaneerGame)FindObjectOfType(typeof(BuccaneerGame));
                 buccaneer.ButtonMenu();
             }
-            if (Menus.scorePanelToShow == 11)
+            if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
             {
                 SolitaireGame solitaire = (SolitaireGame)FindObjectOfType(typeof(SolitaireGame));
                 solitaire.ButtonMenu();
@@ -78,12 +78,12 @@ public class MenuUI : MonoBehaviour
             return;
         }
 
-        if (Menus.scorePanelToShow == 10)
+        if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
         {
             BuccaneerGame buccaneer = (BuccaneerGame)FindObjectOfType(typeof(BuccaneerGame));
             buccaneer.ButtonUndo();
         }
-        if (Menus.scorePanelToShow == 11)
+        if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
         {
             SolitaireGame solitaire = (SolitaireGame)FindObjectOfType(typeof(SolitaireGame));
             solitaire.ButtonReset();
@@ -97,12 +97,12 @@ public class MenuUI : MonoBehaviour
             return;
         }
 
-        if (Menus.scorePanelToShow == 10)
+        if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
         {
             BuccaneerGame buccaneer = (BuccaneerGame)FindObjectOfType(typeof(BuccaneerGame));
             buccaneer.ButtonNew();
         }
-        if (Menus.scorePanelToShow == 11)
+        if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
         {
             SolitaireGame solitaire = (SolitaireGame)FindObjectOfType(typeof(SolitaireGame));
             solitaire.ButtonNew();
@@ -152,12 +152,12 @@ public class MenuUI : MonoBehaviour
             return;
         }
 
-        if (Menus.scorePanelToShow == 10)
+        if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
         {
             BuccaneerGame buccaneer = (BuccaneerGame)FindObjectOfType(typeof(BuccaneerGame));
             buccaneer.ButtonTileset();
         }
-        if (Menus.scorePanelToShow == 11)
+        if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
         {
             SolitaireGame solitaire = (SolitaireGame)FindObjectOfType(typeof(SolitaireGame));
             solitaire.ButtonTileset();
@@ -171,12 +171,12 @@ public class MenuUI : MonoBehaviour
             return;
         }
 
-        if (Menus.scorePanelToShow == 10)
+        if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
         {
             BuccaneerGame buccaneer = (BuccaneerGame)FindObjectOfType(typeof(BuccaneerGame));
             buccaneer.ButtonExit();
         }
-        if (Menus.scorePanelToShow == 11)
+        if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
         {
             SolitaireGame solitaire = (SolitaireGame)FindObjectOfType(typeof(SolitaireGame));
             solitaire.ButtonExit();

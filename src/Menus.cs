@@ -422,7 +422,7 @@ public class Menus : MonoBehaviour
 		// Each Show* method only records the target screen and starts the fade out; the do* method
 		// runs later, from FadeHandler, once the fade reaches full cover.
 		scorePanelToShow = 12;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		// The rect is rebuilt on each call so the fade covers the screen at its current size.
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
@@ -439,7 +439,7 @@ public class Menus : MonoBehaviour
 	public void SelectGame()
 	{
 		scorePanelToShow = 3;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
 	
@@ -458,7 +458,7 @@ public class Menus : MonoBehaviour
 	public void ShowSelectLevel()
 	{
 		scorePanelToShow = 4;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
 	
@@ -474,7 +474,7 @@ public class Menus : MonoBehaviour
 	public void ShowMainMenu()
 	{
 		scorePanelToShow = 2;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
 	
@@ -506,7 +506,7 @@ public class Menus : MonoBehaviour
 	public void ShowOptions()
 	{
 		scorePanelToShow = 5;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
 	
@@ -523,7 +523,7 @@ public class Menus : MonoBehaviour
     public void ShowHelp()
     {
         scorePanelToShow = 7;
-        fadeState = 2;
+        fadeState = FADE_OUT;
         fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
     }
 
@@ -540,7 +540,7 @@ public class Menus : MonoBehaviour
 	public void ShowScores()
 	{
 		scorePanelToShow = 6;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
 	
@@ -557,7 +557,7 @@ public class Menus : MonoBehaviour
 	public void ShowChangePlayer()
 	{
 		scorePanelToShow = 1;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
 	
@@ -572,7 +572,7 @@ public class Menus : MonoBehaviour
     public void ShowCredits()
     {
         scorePanelToShow = 9;
-        fadeState = 2;
+        fadeState = FADE_OUT;
         fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
     }
 
@@ -593,8 +593,8 @@ public class Menus : MonoBehaviour
 
     public void ShowBuccaneerGame()
     {
-        scorePanelToShow = 10;
-        fadeState = 2;
+        scorePanelToShow = SceneLoader.STINGRAYS;
+        fadeState = FADE_OUT;
         fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
     }
 
@@ -613,8 +613,8 @@ public class Menus : MonoBehaviour
 
     public void ShowSolitaireGame()
     {
-        scorePanelToShow = 11;
-        fadeState = 2;
+        scorePanelToShow = SceneLoader.GAME_SOLITAIRE;
+        fadeState = FADE_OUT;
         fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
     }
 
@@ -633,7 +633,7 @@ public class Menus : MonoBehaviour
 	public void ExitGame()
 	{
 		scorePanelToShow = 8;
-		fadeState = 2;
+		fadeState = FADE_OUT;
 		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
 	}
 
@@ -662,24 +662,24 @@ public class Menus : MonoBehaviour
 	
 	/// <summary>
 	/// Must be called every OnGUI frame. A fade takes about one second either way, since alpha
-	/// moves by deltaTime per frame. Returns true only once the fade-in has finished (state 1).
+	/// moves by deltaTime per frame. Returns true only once the fade-in has finished (FADE_DONE).
 	/// </summary>
 	public bool FadeHandler()
 	{
-		if (fadeState == 0 || fadeState == 2)
+		if (fadeState == FADE_IN || fadeState == FADE_OUT)
 		{
-			fadeAmount += ((fadeState == 0 ? -1 : 1) * 1.0f * Time.deltaTime);
+			fadeAmount += ((fadeState == FADE_IN ? -1 : 1) * 1.0f * Time.deltaTime);
 			if (fadeAmount < 0)
 			{
 				fadeAmount = 0;
-				fadeState = 1;
+				fadeState = FADE_DONE;
 			}
 			// At full cover the next screen is built and the state turns to fade-in in the same
 			// frame, so the swap is never visible.
 			if (fadeAmount > 1)
 			{
 				fadeAmount = 1;
-				fadeState = 0;
+				fadeState = FADE_IN;
 				switch (scorePanelToShow)
 				{
 				case 9:
@@ -688,10 +688,10 @@ public class Menus : MonoBehaviour
 				case 7:
 					doShowHelp();
 					break;
-                case 10:
+                case SceneLoader.STINGRAYS:
                     doBuccaneerGame();
                     break;
-                case 11:
+                case SceneLoader.GAME_SOLITAIRE:
                     doSolitaireGame();
                     break;
 				case 1:
@@ -726,9 +726,9 @@ public class Menus : MonoBehaviour
 			GUI.DrawTexture(fadeRect, fadeTexture);
 		}
 		
-		// While fadeState is 1 nothing is drawn, and that state ends only when a Show* call sets
-		// it to 2.
-		return (fadeState == 1); 
+		// While fadeState is FADE_DONE nothing is drawn, and that state ends only when a Show* call
+		// sets it to FADE_OUT.
+		return (fadeState == FADE_DONE); 
 	}
 
     private void Update()
@@ -751,7 +751,7 @@ public class Menus : MonoBehaviour
                 Config.fadeToNextLevelDone = true;
                 Config.loadingTimerWait = 0f;
                 
-                if (Menus.scorePanelToShow == 10)
+                if (Menus.scorePanelToShow == SceneLoader.STINGRAYS)
                 {
                     BuccaneerGame buccaneer = (BuccaneerGame)FindObjectOfType(typeof(BuccaneerGame));
                     // A pending move is snapped back first, so the saved state never holds a move
@@ -763,7 +763,7 @@ public class Menus : MonoBehaviour
                     }
                     buccaneer.SaveCurrentState();
                 }
-                if (Menus.scorePanelToShow == 11)
+                if (Menus.scorePanelToShow == SceneLoader.GAME_SOLITAIRE)
                 {
                     SolitaireGame solitaire = (SolitaireGame)FindObjectOfType(typeof(SolitaireGame));
                     solitaire.SaveCurrentState();

@@ -267,7 +267,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		mHinges = new ArrayList();
 
 		
-		for (Int32 p = 0; p < 28; p ++) {
+		for (Int32 p = 0; p < cACTUAL_MAX_PIECES; p ++) {
 			GameObject lTilePrefab = prefabTile;
 			switch (Config.m_TileSet) {
 				case (Config.TILE_SET.ABYSS) : lTilePrefab = prefabTile;break;
@@ -390,7 +390,7 @@ public partial class SolitaireGame : MonoBehaviour {
 				// X marks a playable cell and '.' a solid one; any other byte, such as a line
 				// break, is skipped. Cells fill rows of 12 with the column mirrored, so the first
 				// character of a row lands at x = 11 and the twelfth at x = 0.
-				mMap[SLOTS_X - 1 - (lIdxChar % 12), lIdxChar / 12] = (txtAsset.bytes[j] == 88) ? cT_EMPTY : cT_SOLID; // 'X'
+				mMap[SLOTS_X - 1 - (lIdxChar % SLOTS_X), lIdxChar / SLOTS_X] = (txtAsset.bytes[j] == 88) ? cT_EMPTY : cT_SOLID; // 'X'
 				lIdxChar ++;
 				if (txtAsset.bytes[j] == 88) { // This is to ensure we have 56 filled blocks
 					lCellCount += 1;
@@ -921,7 +921,7 @@ public partial class SolitaireGame : MonoBehaviour {
 					menus.PlayClick();
 					mPlayerLevel++;
 					// Finishing level 50 (index 49) wraps play back to the first level.
-					if (mPlayerLevel == 50) {
+					if (mPlayerLevel == MAX_LEVELS) {
 						mPlayerLevel = 0;
 					}
 					mIndexList.Clear();
@@ -1044,7 +1044,7 @@ public partial class SolitaireGame : MonoBehaviour {
 	}
 	
 	void CheckGameComplete() {
-		if (mHinges.Count == 28) {
+		if (mHinges.Count == cACTUAL_MAX_PIECES) {
 			DoGameComplete();
 		}
 	}
