@@ -45,9 +45,8 @@ using System.IO;
 			uint crc=uint.MaxValue;
 
 			byte[] data=new byte[CHUNK_SIZE];
-			int sz=CHUNK_SIZE;
 
-			int size=stream.Read(data, 0, sz);
+			int size=stream.Read(data, 0, CHUNK_SIZE);
 
 			while (size > 0)
 			{
@@ -56,7 +55,7 @@ using System.IO;
 					crc=(crc >> 8) ^ m_crc32Table[(data[i] ^ crc) & 0xff];
 				}
 
-				size=stream.Read(data, 0, sz);
+				size=stream.Read(data, 0, CHUNK_SIZE);
 			}
 
 			return ~crc;

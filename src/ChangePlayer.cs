@@ -495,10 +495,9 @@ public class ChangePlayer : MonoBehaviour
 		
         for (int i = 0; i < 4; i++)
         {
-			Rect tempRect = m_OptionRects[i];
 			// A button also shows as pressed while its dialog is open: 0 for new, 1 for delete, 2
 			// for rename.
-			if (GUI.Toggle(tempRect, ((i == m_LastSelection)
+			if (GUI.Toggle(m_OptionRects[i], ((i == m_LastSelection)
 									|| ((i == 0) && (m_State == NEW))
 									|| ((i == 1) && (m_State == SELECT))
 									|| ((i == 2) && (m_State == RENAME))), m_LocaleText.getString(27 + i)) && m_Ready && m_State == VIEW)

@@ -25,9 +25,8 @@ public class CompareString : IComparer
 	/// </summary>
     public int Compare(Object x, Object y)
     {
-		int value = 0;
 		// Both arguments must be strings or the cast throws.
-		value = ((string)x).CompareTo((string)y);
+		int value = ((string)x).CompareTo((string)y);
 		
 		return value * m_Multiplier;
     }

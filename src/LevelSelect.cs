@@ -244,9 +244,8 @@ public class LevelSelect : MonoBehaviour {
 
 			GUI.skin.button.normal.background = bgN;
 
-			Texture2D h2 = bgH;
-			GUI.skin.button.hover.background = h2;
-			GUI.skin.button.active.background = h2;
+			GUI.skin.button.hover.background = bgH;
+			GUI.skin.button.active.background = bgH;
 
 			if (GUI.Button(jd, locale.getString(0)) && fadeDone)
 			{

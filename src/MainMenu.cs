@@ -55,8 +55,7 @@ public class MainMenu : MonoBehaviour
 				PlayerPrefs.SetString(Globals.CURRENT_USER, playerName);
 			}
 
-			String label = locale.getString(25)+playerName+PlayerLabelSuffix; // %%current user%%
-			playerLabel = label;
+			playerLabel = locale.getString(25)+playerName+PlayerLabelSuffix; // %%current user%%
 		}
 	}
 
@@ -79,17 +78,13 @@ public class MainMenu : MonoBehaviour
 			// the original colour on top to make an outline.
 			Color tOriginal = GUI.skin.label.normal.textColor;
 			GUI.skin.label.normal.textColor = Color.black;
-			Rect rOne = Globals.AddToRect(D, 1f, 1f);
-			GUI.Label(rOne, playerLabel);
+			GUI.Label(Globals.AddToRect(D, 1f, 1f), playerLabel);
 			GUI.skin.label.normal.textColor = Color.black;
-			Rect rTwo = Globals.AddToRect(D, -1f, 1f);
-			GUI.Label(rTwo, playerLabel);
+			GUI.Label(Globals.AddToRect(D, -1f, 1f), playerLabel);
 			GUI.skin.label.normal.textColor = Color.black;
-			Rect rThree = Globals.AddToRect(D, -1f, -1f);
-			GUI.Label(rThree, playerLabel);
+			GUI.Label(Globals.AddToRect(D, -1f, -1f), playerLabel);
 			GUI.skin.label.normal.textColor = Color.black;
-			Rect rFour = Globals.AddToRect(D, 1f, -1f);
-			GUI.Label(rFour, playerLabel);
+			GUI.Label(Globals.AddToRect(D, 1f, -1f), playerLabel);
 			GUI.skin.label.normal.textColor = tOriginal;
 			GUI.Label(D, playerLabel);
 		}

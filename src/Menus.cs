@@ -269,7 +269,7 @@ public class Menus : MonoBehaviour
             UpdateSFXVol();
             Camera.main.GetComponent<AudioSource>().Play();
     
-            fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+            fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
     
             // Start uses locale without a null check, so the main camera must carry a
             // LocaleHandler.
@@ -424,7 +424,7 @@ public class Menus : MonoBehaviour
 		scorePanelToShow = 12;
 		fadeState = FADE_OUT;
 		// The rect is rebuilt on each call so the fade covers the screen at its current size.
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 	
 	private void domrLogo()
@@ -440,7 +440,7 @@ public class Menus : MonoBehaviour
 	{
 		scorePanelToShow = 3;
 		fadeState = FADE_OUT;
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 	
 	private void doSelectGame()
@@ -459,7 +459,7 @@ public class Menus : MonoBehaviour
 	{
 		scorePanelToShow = 4;
 		fadeState = FADE_OUT;
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 	
 	private void doSelectLevel()
@@ -475,7 +475,7 @@ public class Menus : MonoBehaviour
 	{
 		scorePanelToShow = 2;
 		fadeState = FADE_OUT;
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 	
 	private void doMainMenu()
@@ -507,7 +507,7 @@ public class Menus : MonoBehaviour
 	{
 		scorePanelToShow = 5;
 		fadeState = FADE_OUT;
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 	
 	private void doShowOptions()
@@ -524,7 +524,7 @@ public class Menus : MonoBehaviour
     {
         scorePanelToShow = 7;
         fadeState = FADE_OUT;
-        fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+        fadeRect = new Rect(0f, 0f, Screen.width, Screen.height);
     }
 
     private void doShowHelp()
@@ -541,7 +541,7 @@ public class Menus : MonoBehaviour
 	{
 		scorePanelToShow = 6;
 		fadeState = FADE_OUT;
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 	
 	private void doShowScores()
@@ -558,7 +558,7 @@ public class Menus : MonoBehaviour
 	{
 		scorePanelToShow = 1;
 		fadeState = FADE_OUT;
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 	
 	private void doChangePlayer()
@@ -573,7 +573,7 @@ public class Menus : MonoBehaviour
     {
         scorePanelToShow = 9;
         fadeState = FADE_OUT;
-        fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+        fadeRect = new Rect(0f, 0f, Screen.width, Screen.height);
     }
 
     private void doShowCredits()
@@ -595,7 +595,7 @@ public class Menus : MonoBehaviour
     {
         scorePanelToShow = SceneLoader.STINGRAYS;
         fadeState = FADE_OUT;
-        fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+        fadeRect = new Rect(0f, 0f, Screen.width, Screen.height);
     }
 
     private void doBuccaneerGame()
@@ -615,7 +615,7 @@ public class Menus : MonoBehaviour
     {
         scorePanelToShow = SceneLoader.GAME_SOLITAIRE;
         fadeState = FADE_OUT;
-        fadeRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+        fadeRect = new Rect(0f, 0f, Screen.width, Screen.height);
     }
 
     private void doSolitaireGame()
@@ -634,7 +634,7 @@ public class Menus : MonoBehaviour
 	{
 		scorePanelToShow = 8;
 		fadeState = FADE_OUT;
-		fadeRect = new Rect(0f,0f,(float)Screen.width,(float)Screen.height);
+		fadeRect = new Rect(0f,0f,Screen.width,Screen.height);
 	}
 
     /// <summary>

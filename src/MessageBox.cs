@@ -54,9 +54,9 @@ public class MessageBox : MonoBehaviour
 	private Rect ScaleRect(float x, float y, float width, float height)
 	{
 		// Width and height are cut to whole pixels before the rect is centred on the point (x, y).
-		int tempWidth = (int)((float)width * Screen.width);
-		int tempHeight = (int)((float)height * Screen.height);
-		return new Rect(((x * Screen.width) - (tempWidth / 2)), ((y * Screen.height) - (tempHeight / 2)), (float)tempWidth, (float)tempHeight);
+		int tempWidth = (int)(width * Screen.width);
+		int tempHeight = (int)(height * Screen.height);
+		return new Rect(((x * Screen.width) - (tempWidth / 2)), ((y * Screen.height) - (tempHeight / 2)), tempWidth, tempHeight);
 	}
 	
 	/// <summary>

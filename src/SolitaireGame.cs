@@ -222,8 +222,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		if (mSetupTile) {
 			return;
 		}
-		String lSaveState = String.Empty;
-		lSaveState = GetSaveState();
+		String lSaveState = GetSaveState();
 		if (lSaveState.Length > 0) {
 			// Restoring the saved seed before building the board makes ConstructIndexList and
 			// ConstructPuzzle draw the same random numbers. They therefore rebuild the same
@@ -374,7 +373,7 @@ public partial class SolitaireGame : MonoBehaviour {
 				// Mix it up randomly
 				int lIdxSlot = mRand.Next(0, lTmpList.Count);
 				
-				this.mIndexList.Add((Int32)lTmpList[lIdxSlot]);
+				this.mIndexList.Add(lTmpList[lIdxSlot]);
 				lTmpList.RemoveAt(lIdxSlot);
 			}
 		}
@@ -431,8 +430,7 @@ public partial class SolitaireGame : MonoBehaviour {
 	
 	String GetSaveState() {
 		String lGuid = PlayerPrefs.GetString(GUID);
-		String lState = PlayerPrefs.GetString(lGuid + PREF_PLAYER_RESTART);
-		return lState;
+		return PlayerPrefs.GetString(lGuid + PREF_PLAYER_RESTART);
 	}
 	
 	void DestroyCurrentState() {
@@ -772,7 +770,6 @@ public partial class SolitaireGame : MonoBehaviour {
 								lGameObject.transform.position += lModPos;
 							}
 							
-							Int32 lOuterCornerAdjust = i;
 							if (lShowTileIndentBottom) {
 								if (lShowTileIndentRight && i == cST_BOTTOM) {
 									// Outer Corner Bottom Right
@@ -784,7 +781,7 @@ public partial class SolitaireGame : MonoBehaviour {
 							// between them.
 							if (lShowTileIndentLeft) {
 								// Outer Corner Top Left
-								MakeOuterCorner(lOuterCornerAdjust, x, y, i);
+								MakeOuterCorner(i, x, y, i);
 							}
 							lShowTileIndentLeft = true;
 						} else {
@@ -1335,8 +1332,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		
 		String lInputString = Input.inputString;
 		for (int i = 0; i < lInputString.Length; i++) {
-			Char lKey = lInputString[i];
-			mCheckCode += lKey;
+			mCheckCode += lInputString[i];
 		}
 		
 		if (
