@@ -501,7 +501,7 @@ public class Globals {
 
     public static void UnloadUnusedAssets()
     {
-        WriteLog(StaticStrings.Cut_UUA_A1);
+        WriteLog(StaticStrings.UnloadUnusedAssetsMessage);
         Resources.UnloadUnusedAssets();
     }
     

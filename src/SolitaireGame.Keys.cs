@@ -14,8 +14,8 @@ public partial class SolitaireGame {
 	public const String PREF_PLAYER_COMPLETE_INDICATOR = LevelSelect.CompletedKeySuffix;
 	
 	// Typed on the keyboard; matched against lower-cased input
-	const String UNLOCK_ALL_LEVELS = "dominowin";
-	const String SKIN2 = "dominoskin";
+	const String WIN_LEVEL = "dominowin";
+	const String NEXT_TILE_SET = "dominoskin";
 	
 	public Single overlayTimer;
 }

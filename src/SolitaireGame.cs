@@ -1336,7 +1336,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		}
 		
 		if (
-			mCheckCode.ToLower().Contains(UNLOCK_ALL_LEVELS) || 
+			mCheckCode.ToLower().Contains(WIN_LEVEL) || 
 			Input.touchCount == 10
 		) {
 			mCheckCode = string.Empty;
@@ -1344,7 +1344,7 @@ public partial class SolitaireGame : MonoBehaviour {
 		}
         
 		if (
-			mCheckCode.ToLower().Contains(SKIN2)
+			mCheckCode.ToLower().Contains(NEXT_TILE_SET)
 		) {
 			mCheckCode = string.Empty;
 			ButtonTileset();

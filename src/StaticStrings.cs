@@ -11,7 +11,7 @@ public class StaticStrings
 	public const string Cut_BN_A1 = Globals.Game_BuyNow_Url;
 	public const string Cut_OIURL_A1 = Globals.Game_Install_Url;
 	public const string Cut_EG_A1 = "/../TrialEnded.html";
-	public const string Cut_UUA_A1 = "Unloading unused assets.";
+	public const string UnloadUnusedAssetsMessage = "Unloading unused assets.";
 	public const string AssetsDatReceiptPath = "/Contents/_MASReceipt/receipt";
 	public const string BundleVersion = Globals.GameRelease;
 	public const string BundleIdentifier = Globals.Game_AppStore_Url;
